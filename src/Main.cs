@@ -121,27 +121,27 @@ namespace QuadeZo
             string retstr = "";
             switch (rasconnstate)
             {
-                case (int)RASAPI.CONSTANTS.RASCS_OpenPort:
+                case (int)RASAPI.RasConnState.RASCS_OpenPort:
                     retstr = "正在连接服务器...";
                     break;
 
-                case (int)RASAPI.CONSTANTS.RASCS_Authenticate:
+                case (int)RASAPI.RasConnState.RASCS_Authenticate:
                     retstr = "正在连接服务器!";
                     break;
 
-                case (int)RASAPI.CONSTANTS.RASCS_AuthAck:
+                case (int)RASAPI.RasConnState.RASCS_AuthAck:
                     retstr = "正在验证服务器口令!";
                     break;
 
-                case (int)RASAPI.CONSTANTS.RASCS_Authenticated:
+                case (int)RASAPI.RasConnState.RASCS_Authenticated:
                     retstr = "验证成功!";
                     break;
 
-                case (int)RASAPI.CONSTANTS.RASCS_Connected:
+                case (int)RASAPI.RasConnState.RASCS_Connected:
                     retstr = "服务器连接成功!";
                     break;
 
-                case (int)RASAPI.CONSTANTS.RASCS_Disconnected:
+                case (int)RASAPI.RasConnState.RASCS_Disconnected:
                     retstr = "服务器连接失败!";
                     break;
                 default:

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using QuadeZo.Function;
 using QuadeZo.Static;
 using QuadeZo.Properties;
+using QuadeZo.Web;
 
 namespace QuadeZo
 {

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace QuadeZo.Controls.TextBox
 {
-    public class PassTextBox : System.Windows.Forms.TextBox
+    public class PassTextBox : TextBox
     {
         public PassTextBox()
         {
