@@ -21,7 +21,7 @@ namespace QuadeZo.Controls.List
         #region 控件
         private Panel pan_List;
         private Label lab_Mess;
-        private LinkLabel lab_Add;
+        private Label lab_Add;
         private IContainer components = null;
         #endregion
 
@@ -164,7 +164,7 @@ namespace QuadeZo.Controls.List
         {
             this.pan_List = new Panel();
             this.lab_Mess = new Label();
-            this.lab_Add = new LinkLabel();
+            this.lab_Add = new Label();
             this.SuspendLayout();
             // 
             // pan_List
@@ -193,8 +193,8 @@ namespace QuadeZo.Controls.List
             this.lab_Add.Location = new Point(0, 130);
             this.lab_Add.Name = "lab_Add";
             this.lab_Add.Size = new Size(300, 20);
+            this.lab_Add.ForeColor = Color.Blue;
             this.lab_Add.TabIndex = 2;
-            this.lab_Add.TabStop = true;
             this.lab_Add.Text = "添加游戏";
             this.lab_Add.TextAlign = ContentAlignment.MiddleCenter;
             this.lab_Add.Click += new EventHandler(this.lab_Add_Click);
