@@ -323,16 +323,15 @@ namespace QuadeZo
             Header.UserName = En.EnText("<SOAP_USERNAME>");
             Header.PassWord = En.EnText("<SOAP_PASSWORD>");
             WebSer.MySoapHeaderValue = Header;
+        }
 
+        private void Login_Load(object sender, EventArgs e)
+        {
             NodeThread = new Thread(new ThreadStart(SThreadProcNode));
             SBindNodeCallBack = new BindNodeCallback(SetNode);
             NodeThread.IsBackground = true;
             NodeThread.Priority = ThreadPriority.AboveNormal;
             NodeThread.Start();
-        }
-
-        private void Login_Load(object sender, EventArgs e)
-        {
             Log.WriteLogBegin();
             Log.WriteLog("操作系统：" + PCTool.GetSystemCheck());
 

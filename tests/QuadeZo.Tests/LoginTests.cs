@@ -28,5 +28,42 @@ namespace QuadeZo.Tests
                 Assert.NotEmpty(games.Item.Single().Area.Single().ServerModel);
             });
         }
+            [Fact]
+        public void WrongPasswordSaysSoAndLetsTheUserTryAgain()
+        {
+            Ui.Run(() =>
+            {
+                Login login = LogIn(OpenLogin(), "vip", "654321");
+                Assert.Equal("用户名或密码错误！", Ui.Text(login, "lab_State"));
+                Assert.True(Ui.Get<TextBox>(login, "txt_UserName").Enabled);
+                Assert.Equal(DialogResult.OK, LogIn(login, "vip", "123456").DialogResult);
+            });
+        }
+
+        [Fact]
+        public void AccountNotActivatedAsksForTheEmailActivation()
+        {
+            Ui.Run(() =>
+            {
+                Ui.Answer(DialogResult.OK);
+                Login login = LogIn(OpenLogin(), "inactive", "123456");
+                Assert.Equal("账号未激活！", Ui.Text(login, "lab_State"));
+                Assert.Equal(new[] { "请通过邮箱激活账号！" }, Ui.Messages);
+                Assert.NotEqual(DialogResult.OK, login.DialogResult);
+            });
+        }
+
+        [Fact]
+        public void StoppedServerGivesServerConnectionFailed()
+        {
+            Server.Stop();
+            Ui.Run(() =>
+            {
+                Ui.Answer(DialogResult.No);
+                Login login = LogIn(OpenLogin(), "vip", "123456");
+                Assert.Equal(new[] { "无法读取验证信息！是否关闭？" }, Ui.Messages);
+                Assert.Equal("服务器连接失败！", Ui.Text(login, "lab_State"));
+            });
+        }
     }
 }

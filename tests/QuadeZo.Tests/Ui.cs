@@ -53,7 +53,7 @@ namespace QuadeZo.Tests
                     try { body(); } catch (Exception e) { error = e; }
                     finally
                     {
-                        foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
+                        foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) { f.Close(); f.Dispose(); }
                         Handlers.Clear();
                         Pump(() => false, 100);
                     }
