@@ -47,9 +47,12 @@ namespace QuadeZo.StubServer
             Listener.Start();
             Thread t = new Thread(() =>
             {
-                while (Listener.IsListening)
+                while (true)
                 {
-                    try { Handle(Listener.GetContext()); }
+                    HttpListenerContext c;
+                    try { c = Listener.GetContext(); }
+                    catch (Exception) { return; }
+                    try { Handle(c); }
                     catch (Exception) { }
                 }
             });

@@ -63,6 +63,7 @@ namespace QuadeZo.Tests
             Ui.Run(() =>
             {
                 Main main = OpenMain("vip");
+                Choose(main, "rbt_ModePptp");
                 Local.Node = null;
                 Ui.When<Node>(node =>
                 {
@@ -101,9 +102,10 @@ namespace QuadeZo.Tests
                 Assert.Equal("已结束！", Ui.Text(main, "lab_Mess"));
                 Assert.Single(StubLog(), l => l.StartsWith("RasHangUp"));
 
+                Local.SerIP.Link = "2";
                 Choose(main, "rbt_ModePptp");
                 Connect(main, "MenuCon_Link");
-                Assert.True(Logged("FNS Create_VPN_Connection 369VPN 127.0.1.1 vip E10ADC3949BA59ABBE56E057F20F883E PPTP"));
+                Assert.True(Logged("FNS Create_VPN_Connection 369VPN 127.0.2.1 vip E10ADC3949BA59ABBE56E057F20F883E PPTP"));
                 main.Close();
                 Assert.Equal(2, StubLog().Count(l => l.StartsWith("RasHangUp")));
             });

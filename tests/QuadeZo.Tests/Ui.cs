@@ -40,6 +40,7 @@ namespace QuadeZo.Tests
             t.IsBackground = true;
             t.SetApartmentState(ApartmentState.STA);
             t.Start();
+
         }
 
         public static void Run(Action body)
@@ -148,6 +149,7 @@ namespace QuadeZo.Tests
     /// </summary>
     public abstract class UiTest : IDisposable
     {
+        protected static readonly string Bin = Path.GetDirectoryName(typeof(UiTest).Assembly.Location);
         protected static readonly string Root = FindRoot();
         protected readonly string Dir = Path.Combine(Path.GetTempPath(), "quadezo-" + Guid.NewGuid().ToString("N"));
         protected readonly string UpdateDir;
@@ -156,7 +158,7 @@ namespace QuadeZo.Tests
         protected UiTest()
         {
             Directory.CreateDirectory(Dir);
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Update.exe"), Path.Combine(Dir, "Update.exe"));
+            File.Copy(Path.Combine(Bin, "Update.exe"), Path.Combine(Dir, "Update.exe"));
             UpdateDir = Path.Combine(Dir, "ServerUpdate");
             Environment.SetEnvironmentVariable("QUADEZO_STUB_LOG", Path.Combine(Dir, "stub.log"));
             string path = Environment.GetEnvironmentVariable("PATH");
@@ -168,7 +170,7 @@ namespace QuadeZo.Tests
             Local.MyGameDs = null;
             Local.SerIP = new SerIPModel();
             int port = FreePort();
-            Server = new StubServer.Server(port, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data.txt"), UpdateDir);
+            Server = new StubServer.Server(port, Path.Combine(Bin, "Data.txt"), UpdateDir);
             Server.Start();
             WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", port);
         }
@@ -256,7 +258,7 @@ namespace QuadeZo.Tests
 
         private static string FindRoot()
         {
-            string d = AppDomain.CurrentDomain.BaseDirectory;
+            string d = Bin;
             while (!Directory.Exists(Path.Combine(d, "stubs", "programs"))) d = Path.GetDirectoryName(d.TrimEnd('/'));
             return d;
         }
