@@ -337,10 +337,6 @@ namespace QuadeZo
 
             panel_Mid.Enabled = false;
             lab_State.Text = "正在验证更新....";
-            VerThread = new Thread(new ThreadStart(SThreadProcVer));
-            SBindVerCallBack = new SetVerCallback(SetVersion);
-            VerThread.IsBackground = true;
-            VerThread.Start();
 
             this.Text += "V1.1";
 
@@ -348,6 +344,11 @@ namespace QuadeZo
             if (En.DeText(Ini.IniReadValue("UserInfo", "1"), "Check") == "1") ckb_Pass.Checked = true; else ckb_Pass.Checked = false;
             if (ckb_Pass.Checked) txt_Pass.TextV = En.DeText(Ini.IniReadValue("UserInfo", "4"), "Pass");
             txt_UserName.Text = En.DeText(Ini.IniReadValue("UserInfo", "3"), "UserName");
+            // 读出保存的账号之后再验证更新：更新验证完成时自动登陆要用到它们
+            VerThread = new Thread(new ThreadStart(SThreadProcVer));
+            SBindVerCallBack = new SetVerCallback(SetVersion);
+            VerThread.IsBackground = true;
+            VerThread.Start();
 
             Regsvr.RegsvrDll();
         }

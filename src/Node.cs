@@ -201,8 +201,10 @@ namespace QuadeZo
                         {
                             if (a.Equals("没有发现主机"))
                             {
+                                this.Invoke(new MethodInvoker(delegate {
                                 Row["State"] = "1";
                                 Row["second"] = "1000";
+                                }));
                                 continue;
                             }
                             try
@@ -218,6 +220,8 @@ namespace QuadeZo
                         lb = Convert.ToDouble(lbcount) / Convert.ToDouble(count);
                         lb = Math.Round(lb, 2);
                         count++;
+                        // 表绑定在界面上，只在界面线程里修改
+                        this.Invoke(new MethodInvoker(delegate {
                         if (lb > 0.8)
                         {
                             Row["State"] = "1";
@@ -240,9 +244,10 @@ namespace QuadeZo
                             Row["lbcount"] = lbcount.ToString();
                             Row["Lost"] = ((int)(lb * 100)).ToString();
                         }
+                        }));
                         #endregion
                     }
-                    if (dgv_Node.Rows.Count > 0) dgv_Node.Rows[0].Selected = true;
+                    this.Invoke(new MethodInvoker(delegate { if (dgv_Node.Rows.Count > 0) dgv_Node.Rows[0].Selected = true; }));
                     Thread.Sleep(2000);
                 }
             }

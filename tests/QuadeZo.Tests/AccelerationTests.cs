@@ -190,8 +190,7 @@ namespace QuadeZo.Tests
                     Local.SerIP.Link = link;
                     Node node = new Node { Model = model, Ver = vip };
                     node.Show();
-                    DataGridView grid = Ui.Get<DataGridView>(node, "dgv_Node");
-                    string codes = string.Join(",", grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Col_Code"].Value.ToString()).OrderBy(c => c));
+                    string codes = string.Join(",", Ui.Get<DataTable>(node, "ModelDT").Rows.Cast<DataRow>().Select(r => r["Code"].ToString()).OrderBy(c => c));
                     node.Close();
                     return codes;
                 };
