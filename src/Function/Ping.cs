@@ -1,5 +1,6 @@
 using System;
 using System.Net.NetworkInformation;
+using System.Net.Sockets;
 
 namespace QuadeZo.Function
 {
@@ -20,6 +21,10 @@ namespace QuadeZo.Function
                 }
             }
             catch (PingException)
+            {
+                return "没有发现主机";
+            }
+            catch (SocketException)
             {
                 return "没有发现主机";
             }
