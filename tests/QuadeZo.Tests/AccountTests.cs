@@ -22,7 +22,7 @@ namespace QuadeZo.Tests
 
                 Login second = new Login();
                 second.Show();
-                Assert.True(Ui.Pump(() => second.DialogResult == DialogResult.OK), "no automatic login: " + Ui.Text(second, "lab_State") + Ui.Get<CheckBox>(second, "ckb_Login").Checked + Ui.Text(second, "txt_UserName") + Ui.Get<Controls.TextBox.PassTextBox>(second, "txt_Pass").TextV + "[" + Local.User.UserName + "/" + Local.User.Password + "]");
+                Assert.True(Ui.Pump(() => second.DialogResult == DialogResult.OK), "no automatic login");
                 Assert.Equal("vip", Ui.Text(second, "txt_UserName"));
                 Assert.Equal("123456", Ui.Get<Controls.TextBox.PassTextBox>(second, "txt_Pass").TextV);
                 Ui.Get<CheckBox>(second, "ckb_Login").Checked = false;
