@@ -764,7 +764,7 @@ namespace QuadeZo
             catch (Exception)
             {
                 if (MessageBoxShow.MessageYesNo("无法读取验证信息！是否关闭？"))
-                    DialogResult = DialogResult.Cancel;
+                    this.Invoke(new MethodInvoker(delegate { DialogResult = DialogResult.Cancel; }));
             }
         }
 

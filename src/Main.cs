@@ -242,8 +242,11 @@ namespace QuadeZo
                     else Mess += "您是：尊贵的vip用户，您的剩余天数为" + Local.User.Day + "天，使用过程中您有任何疑问欢迎拨打贵宾专线4000000000。";
                     break;
             }
-            NFI_Win.ShowBalloonTip(2000, "lanvefen", Mess, ToolTipIcon.Info);
-            WindowState = FormWindowState.Minimized;
+            this.Invoke(new MethodInvoker(delegate
+            {
+                NFI_Win.ShowBalloonTip(2000, "lanvefen", Mess, ToolTipIcon.Info);
+                WindowState = FormWindowState.Minimized;
+            }));
             Local.MyIp = SelectIP();
             DOSCMD cmd = new DOSCMD();
             foreach (MyListBoxInfo item in MyGame.Item)

@@ -55,7 +55,7 @@ namespace QuadeZo
         /// <returns></returns>
         private NodeModel AutoNode()
         {
-            if (Local.Node == null) return null;
+            if (Local.Node == null || Local.Node.Tables.Count == 0) return null;
             string Model="1";
             if (rbt_ModePptp.Checked) Model = rbt_ModePptp.Tag.ToString();
             if (rbt_ModeL2tp.Checked) Model = rbt_ModeL2tp.Tag.ToString();

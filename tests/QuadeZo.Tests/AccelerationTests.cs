@@ -1,6 +1,8 @@
 using System;
 using System.Data;
+using System.IO;
 using System.Linq;
+using System.Net;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using QuadeZo.Function;
@@ -112,16 +114,30 @@ namespace QuadeZo.Tests
         }
 
         [Fact]
-        public void LinkWithoutNodeAsksForOne()
+        public void NodeListThatFailedAtStartLeavesNoNodeAndLinkAsksForOne()
         {
+            Server.Stop();
+            StubServer.Server again = new StubServer.Server(((WebProxy)WebRequest.DefaultWebProxy).Address.Port, Path.Combine(Bin, "Data.txt"), UpdateDir);
             Ui.Run(() =>
             {
-                Main main = ShowMain("2", "30");
+                Ui.Answer(DialogResult.No);
+                Login login = OpenLogin();
+                Assert.True(Ui.Pump(() => Local.Node != null));
+                again.Start();
+                Assert.Equal(DialogResult.OK, LogIn(login, "standard", "123456").DialogResult);
+                login.Close();
+                Main main = new Main();
+                main.Show();
+                Ui.Pump(() => false, 1000);
+                Assert.Equal("", Ui.Text(main, "lab_Node"));
+                // the test host outlives a worker thread's exception, the program does not: choose on this thread
+                Assert.Null(Ui.Call(main, "AutoNode"));
                 Ui.Answer(DialogResult.OK);
                 Ui.Click(main, "but_Link");
-                Assert.Equal(new[] { "请选择加速服务器！" }, Ui.Messages);
+                Assert.Equal(new[] { "无法读取验证信息！是否关闭？", "请选择加速服务器！" }, Ui.Messages);
                 Assert.Equal("开始加速", Ui.Text(main, "but_Link"));
             });
+            again.Stop();
         }
 
         [Fact]

@@ -58,8 +58,13 @@ namespace QuadeZo.Tests
             {
                 Ui.Answer(DialogResult.Yes);
                 Login login = new Login();
-                login.Show();
-                Assert.True(Ui.Pump(() => login.DialogResult == DialogResult.Cancel));
+                bool late = false;
+                Timer stop = new Timer { Interval = 10000 };
+                stop.Tick += (s, e) => { stop.Stop(); late = true; login.Close(); };
+                stop.Start();
+                Assert.Equal(DialogResult.Cancel, login.ShowDialog());
+                stop.Stop();
+                Assert.False(late, "Yes did not close the login");
                 Assert.Equal(new[] { "无法读取验证信息！是否关闭？" }, Ui.Messages);
             });
         }

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
@@ -81,6 +82,26 @@ namespace QuadeZo.Tests
 
                 Ui.Click(main, "MenuCon_Exit");
                 Assert.True(main.IsDisposed);
+            });
+        }
+
+        [Fact]
+        public void ConnectedBalloonGoesByItselfAndAClickOnItOpensTopUp()
+        {
+            Ui.Run(() =>
+            {
+                Main main = OpenMain("free");
+                Func<Form> balloon = () => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Text.StartsWith("加速通道连接成功！"));
+                Connect(main);
+                Assert.True(Ui.Pump(() => balloon() != null, 3000), "no balloon");
+                Assert.True(Ui.Pump(() => balloon() == null), "the balloon stays");
+                Ui.Click(main, "MenuCon_Link");
+                Connect(main, "MenuCon_Link");
+                Assert.True(Ui.Pump(() => balloon() != null, 3000), "no balloon");
+                MouseEventArgs left = new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0);
+                balloon().GetType().GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(balloon(), new object[] { left });
+                Assert.True(Ui.Pump(() => Pages().Length == 1), "no page");
+                Assert.EndsWith("&url=Recharge%2fDefault.aspx", Pages()[0]);
             });
         }
 
