@@ -49,7 +49,7 @@ namespace QuadeZo
             {//带参数表示从个人游戏中进入修改游戏信息
                 string S = Const.URL_Main + "/Member/login.aspx?e=" + En.EnText(Local.User.UserName + "|" + Local.User.Password) + "&url="
                     + UrlEncode.UrlToEncode("../Dialog/GameAreaServer.aspx?gid=" + Item.ID.ToString() + "&ugid=" + UGID + "&areaname="
-                    + Area.Name + "&areaid=" + Area.ID.ToString() + "&gname=" + Item.Name + "&client=1");
+                    + UrlEncode.UrlToEncode(Area.Name) + "&areaid=" + Area.ID.ToString() + "&gname=" + UrlEncode.UrlToEncode(Item.Name) + "&client=1");
                 WB_MyGame.Navigate(S);
                 lab_Show.Visible = true;
             }
@@ -61,6 +61,7 @@ namespace QuadeZo
         }
         private void but_OK_Click(object sender, EventArgs e)
         {
+            if (WB_MyGame.Document == null) return;
             WB_MyGame.Document.InvokeScript("subjectGame");
             Thread.Sleep(2000);
             this.DialogResult = DialogResult.OK;

@@ -600,12 +600,18 @@ namespace QuadeZo
 
         private DataSet GetUserGame()
         {
-            byte[] b1 = WebSer.GetUserGameByte(En.EnText(Local.User.UserName));
-            byte[] b2 = new Compress().DeCompressToBytes(b1);
-            BinaryFormatter binaryfor = new BinaryFormatter();
-            MemoryStream stream = new MemoryStream(b2);
-            DataSetSurrogate surReceive = binaryfor.Deserialize(stream) as DataSetSurrogate;
-            return surReceive.ConvertToDataSet();
+            try
+            {
+                byte[] b1 = WebSer.GetUserGameByte(En.EnText(Local.User.UserName));
+                byte[] b2 = new Compress().DeCompressToBytes(b1);
+                BinaryFormatter binaryfor = new BinaryFormatter();
+                binaryfor.Binder = new SurrogateBinder();
+                MemoryStream stream = new MemoryStream(b2);
+                DataSetSurrogate surReceive = binaryfor.Deserialize(stream) as DataSetSurrogate;
+                return surReceive.ConvertToDataSet();
+            }
+            catch { }
+            return null;
         }
         #endregion
 
@@ -618,7 +624,7 @@ namespace QuadeZo
         private void SetNode(DataSet Values)
         {
             Local.Node = Values;
-            if (Values != null) Log.WriteLog("游戏列表读取成功！");
+            if (Values != null && Values.Tables.Count > 0) Log.WriteLog("游戏列表读取成功！");
         }
 
         private DataSet GetNode()
@@ -629,6 +635,7 @@ namespace QuadeZo
                 byte[] b1 = WebSer.GetS_NodeByte();
                 byte[] b2 = new Compress().DeCompressToBytes(b1);
                 BinaryFormatter binaryfor = new BinaryFormatter();
+                binaryfor.Binder = new SurrogateBinder();
                 MemoryStream stream = new MemoryStream(b2);
                 DataSetSurrogate surReceive = binaryfor.Deserialize(stream) as DataSetSurrogate;
                 return surReceive.ConvertToDataSet();
@@ -682,22 +689,24 @@ namespace QuadeZo
 
                 FileStream myStream = new FileStream(Local.Path + "\\Update\\Version.txt",
                     FileMode.Open, FileAccess.Read);
-                StreamReader sr = new StreamReader(myStream, Encoding.GetEncoding("GB2312"));
-                string data = sr.ReadLine();
-                while (data != null)
+                using (StreamReader sr = new StreamReader(myStream, Encoding.GetEncoding("GB2312")))
                 {
-                    string[] s = data.Split(';');
-                    VersionModel model = new VersionModel();
-                    model.Name = s[0];
-                    model.Size = int.Parse(s[1]);
-                    model.MD5 = s[2];
-                    model.DownUrl = "http://client.accel.example/Update/" +
-                        model.Name.Replace("\\", "/");
-                    Item.Add(model);
-                    data = sr.ReadLine();
+                    string data = sr.ReadLine();
+                    while (data != null)
+                    {
+                        string[] s = data.Split(';');
+                        VersionModel model = new VersionModel();
+                        model.Name = s[0];
+                        model.Size = int.Parse(s[1]);
+                        model.MD5 = s[2];
+                        model.DownUrl = "http://client.accel.example/Update/" +
+                            model.Name.Replace("\\", "/");
+                        Item.Add(model);
+                        data = sr.ReadLine();
+                    }
+                    sr.Close();
+                    myStream.Close();
                 }
-                sr.Close();
-                myStream.Close();
                 File.Delete(Local.Path + "\\Update\\Version.txt");
 
                 foreach (VersionModel item in Item)
@@ -744,22 +753,24 @@ namespace QuadeZo
             {
                 HttpWebRequest Myrq;
                 Myrq = (HttpWebRequest)HttpWebRequest.Create(URL);
-                HttpWebResponse result = (HttpWebResponse)Myrq.GetResponse();//获得远程文件响应
-                Stream ReceiveStream = result.GetResponseStream();//获得流
-                Stream stream = new FileStream(filename, FileMode.Create);//创建本地文件写入流
-                long i = 0;
-                byte[] bArr = new byte[1024];//定义缓冲数组
-                int size = ReceiveStream.Read(bArr, 0, bArr.Length);//读数据
-                while (size > 0)
+                using (HttpWebResponse result = (HttpWebResponse)Myrq.GetResponse())//获得远程文件响应
+                using (Stream ReceiveStream = result.GetResponseStream())//获得流
+                using (Stream stream = new FileStream(filename, FileMode.Create))//创建本地文件写入流
                 {
-                    i = size + i;
-                    Application.DoEvents();
-                    stream.Write(bArr, 0, size);//写数据
-                    size = ReceiveStream.Read(bArr, 0, bArr.Length);
-                    Application.DoEvents();
+                    long i = 0;
+                    byte[] bArr = new byte[1024];//定义缓冲数组
+                    int size = ReceiveStream.Read(bArr, 0, bArr.Length);//读数据
+                    while (size > 0)
+                    {
+                        i = size + i;
+                        Application.DoEvents();
+                        stream.Write(bArr, 0, size);//写数据
+                        size = ReceiveStream.Read(bArr, 0, bArr.Length);
+                        Application.DoEvents();
+                    }
+                    stream.Close();
+                    ReceiveStream.Close();
                 }
-                stream.Close();
-                ReceiveStream.Close();
             }
             catch (Exception)
             {

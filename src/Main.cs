@@ -256,7 +256,7 @@ namespace QuadeZo
                     foreach (GServerModel Server in Area.ServerModel)
                     {
                         if (Server.IP == "" || Server.Mask == "") continue;
-                        if (!IsIPv4(Server.IP) || !IsIPv4(Server.Mask) || !IsIPv4(Local.MyIp)) continue;
+                        if (!IsIPv4(Server.IP) || !IsIPv4(Server.Mask) || !IsIPv4(Local.MyIp) || Local.MyIp == "0.0.0.0") continue;
                         cmd.Cmd("route add " + Server.IP + " mask " + Server.Mask + " " + Local.MyIp);
                     }
                 }
@@ -354,15 +354,15 @@ namespace QuadeZo
             int cb = 0;
             int cr = 0;
             int RetVal = 0;
-            RASAPI.RASCONN rc1;
-            rc1 = new RASAPI.RASCONN();
+            RASAPI.RASCONN[] rc1;
+            rc1 = new RASAPI.RASCONN[256];
             RASAPI.RasStats rc;
             rc = new RASAPI.RasStats();
-            rc1.dwSize = 412;
-            cb = 256 * rc1.dwSize;           
+            rc1[0].dwSize = 412;
+            cb = 256 * rc1[0].dwSize;           
             try
             {
-                RetVal = RASAPI.RasEnumConnections(ref rc1, ref cb, ref cr);
+                RetVal = RASAPI.RasEnumConnections(rc1, ref cb, ref cr);
             }
             catch
             {
@@ -373,7 +373,7 @@ namespace QuadeZo
             if (cr <= 0)
                 return;
             rc.dwSize = Marshal.SizeOf(rc);
-            RetVal = RASAPI.RasGetConnectionStatistics(rc1.hRasConn, ref rc);
+            RetVal = RASAPI.RasGetConnectionStatistics(rc1[0].hRasConn, ref rc);
             string info;
             // 转换时间，毫秒数->时:分:秒
             long v1 = rc.dwConnectionDuration / 1000 / 3600;

@@ -40,11 +40,16 @@ namespace QuadeZo
             MyMySoap.UserName = En.EnText("SOAP_USER");
             MyMySoap.PassWord = En.EnText("SOAP_PASSWORD");
             MServer.MySoapHeaderValue = MyMySoap;
-            byte[] bt = MServer.GetUserGameByte(En.EnText(Local.User.UserName));
-            byte[] ds = (new Compress()).DeCompressToBytes(bt);
-            BinaryFormatter bFormmater = new BinaryFormatter();
-            DataSetSurrogate ds1 = bFormmater.Deserialize(new System.IO.MemoryStream(ds)) as DataSetSurrogate;
-            Local.MyGameDs = ds1.ConvertToDataSet();
+            try
+            {
+                byte[] bt = MServer.GetUserGameByte(En.EnText(Local.User.UserName));
+                byte[] ds = (new Compress()).DeCompressToBytes(bt);
+                BinaryFormatter bFormmater = new BinaryFormatter();
+                bFormmater.Binder = new SurrogateBinder();
+                DataSetSurrogate ds1 = bFormmater.Deserialize(new System.IO.MemoryStream(ds)) as DataSetSurrogate;
+                Local.MyGameDs = ds1.ConvertToDataSet();
+            }
+            catch { return null; }
             return Local.MyGameDs;
         }
         /// <summary>
@@ -89,7 +94,7 @@ namespace QuadeZo
                     cId.GItem.ID = int.Parse(dr3["GameID"].ToString());
                     cId.GItem.Name = dr3["Name"].ToString();
                     string IPMask = dr3["IPMask"].ToString();
-                    string[] ServerModel = IPMask.Split('#');
+                    string[] ServerModel = IPMask.Split(new char[] { '#' }, StringSplitOptions.RemoveEmptyEntries);
                     foreach (var p1 in ServerModel)
                     {
                         GServerModel m = new GServerModel();

@@ -116,7 +116,7 @@ namespace QuadeZo
             }
             per = Convert.ToDouble(lost) / Convert.ToDouble(count);
             per = Math.Round(per, 2);
-            time = sum / count;
+            if (lost < count) time = sum / (count - lost);
             if (per > 0.5) return "1000";
             else return time.ToString("0000");
         }

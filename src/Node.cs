@@ -100,6 +100,7 @@ namespace QuadeZo
                 Compress Com = new Compress();
                 byte[] Buf2 =Com.DeCompressToBytes(Buf);
                 BinaryFormatter bf = new BinaryFormatter();
+                bf.Binder = new SurrogateBinder();
                 MemoryStream mstream = new MemoryStream(Buf2);
                 DataSetSurrogate obj = (DataSetSurrogate)bf.Deserialize(mstream);
 
@@ -216,7 +217,7 @@ namespace QuadeZo
                             }
 
                         }
-                        speed = nstop / count;
+                        if (count > lbcount) speed = nstop / (count - lbcount);
                         lb = Convert.ToDouble(lbcount) / Convert.ToDouble(count);
                         lb = Math.Round(lb, 2);
                         count++;

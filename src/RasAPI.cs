@@ -13,7 +13,7 @@ namespace QuadeZo
         //
         // Maximum size of a RAS connection entry name
         //
-        public const int RAS_MaxEntryName = 20;
+        public const int RAS_MaxEntryName = 256;
 
         //
         // Maximum length of a device type string
@@ -67,13 +67,13 @@ namespace QuadeZo
         // Note: Normally #defined in minwindef.h, undefined here to avoid
         // colliding with RAS internal usage.
         //
-        public const int MAX_PATH = 259;
+        public const int MAX_PATH = 260;
 
         //
         // Note: Normally #defined in rasapi.h, undefined here to avoid
         // colliding with RAS internal usage.
         //
-        public const int RAS_MaxDnsSuffix = 255;
+        public const int RAS_MaxDnsSuffix = 256;
 
         //
         // Maximum size of the X.25 PAD subaddress parameter.
@@ -401,6 +401,21 @@ namespace QuadeZo
         }
 
         //
+        // Current status of a RAS connection
+        // Used with the RasGetConnectStatus API
+        //
+        public struct RASCONNSTATUS
+        {
+            public Int32 dwSize;
+            public RasConnState rasconnstate;
+            public Int32 dwError;
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = RAS_MaxDeviceType + 1)]
+            public string szDeviceType;
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = RAS95_MaxDeviceName + 1)]
+            public string szDeviceName;
+        }
+
+        //
         // Active RAS connection statistics
         // Used with the RasGetConnectionStatistics API
         //
@@ -477,7 +492,9 @@ namespace QuadeZo
 		[DllImport("rasapi32.dll", CharSet=CharSet.Ansi)]
 		public static extern int RasEnumConnections(ref RASCONN lpPhoneBook, ref int lpcb,ref int lpcConnections);
 		[DllImport("rasapi32.dll", CharSet=CharSet.Ansi)]
-		public static extern int RasGetConnectStatus(int hRasConn, ref RASCREDENTIALS lprasconnstatus);
+		public static extern int RasEnumConnections([In, Out] RASCONN[] lprasconn, ref int lpcb, ref int lpcConnections);
+		[DllImport("rasapi32.dll", CharSet=CharSet.Ansi)]
+		public static extern int RasGetConnectStatus(int hRasConn, ref RASCONNSTATUS lprasconnstatus);
 		[DllImport("rasapi32", CharSet=CharSet.Auto)]
 		public static extern int RasGetConnectionStatistics(int hRasConn,ref RasStats lpStatistics);
 		[DllImport("rasapi32", CharSet = CharSet.Auto)] 

@@ -23,6 +23,7 @@ namespace QuadeZo.Function
                     break;
                 size += ret;
             }
+            Array.Resize(ref data, size);
             return (data);
         }
     }

@@ -20,6 +20,7 @@ namespace QuadeZo.Function
             p.StartInfo.CreateNoWindow = true; // 不创建新窗口
             p.StartInfo.Arguments = "/C " + Command;
             p.Start(); // 启动程序
+            p.StandardError.ReadToEnd(); // 读完错误输出，免得管道写满后命令停住
             p.WaitForExit();//等待程序执行完退出进程   
             p.Close(); // 关闭Process
 

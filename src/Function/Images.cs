@@ -17,7 +17,9 @@ namespace QuadeZo.Function
             if (bytedata == null || bytedata.Length == 1) return null;
             MemoryStream Ms = new MemoryStream(bytedata);
 
-            Image image = Image.FromStream(Ms);
+            // 复制一份，关闭流之后图片仍可使用
+            Image image;
+            using (Image source = Image.FromStream(Ms)) image = new Bitmap(source);
 
             Ms.Close(); Ms.Dispose();
             return image;

@@ -188,10 +188,36 @@ namespace QuadeZo.Tests
                 foreach (string[] s in new[] { new[] { "127.11.1.0", "255.255.255.0" }, new[] { "127.11.2.0", "" }, new[] { "game.example", "255.0.0.0" } })
                     area.ServerModel.Add(new Model.GServerModel { IP = s[0], Mask = s[1] });
                 list.AddItem(1, new Model.GameModel(), new[] { area }.ToList());
-                Ui.Set(main, "NodeItem", new Model.NodeModel { Name = "电信一区" });
+                Ui.Set(main, "NodeItem", new Model.NodeModel { Name = "电信一区", IP = "127.0.1.1", URL = "dx1.nodes.example" });
                 Assert.True((bool)Ui.Call(main, "GetRoute"));
-                Assert.Equal(new[] { "cmd.exe /C route add 127.11.1.0 mask 255.255.255.0 0.0.0.0" }, StubLog());
+                Assert.Empty(StubLog());
+                Connect(main);
+                Assert.Equal(new[] { "cmd.exe /C route add 127.11.1.0 mask 255.255.255.0 127.0.8.2" }, StubLog().Where(l => l.StartsWith("cmd.exe")));
             });
+        }
+
+        [Fact]
+        public void RouteCommandWithMuchErrorOutputStillEnds()
+        {
+            File.WriteAllText(Path.Combine(Dir, "cmd.exe"), "#!/bin/sh\nhead -c 200000 /dev/zero >&2\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(Dir, "cmd.exe")).WaitForExit();
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", Dir + ":" + path);
+            try
+            {
+                System.Threading.Thread t = new System.Threading.Thread(() => new DOSCMD().Cmd("route print"));
+                t.IsBackground = true;
+                t.Start();
+                Assert.True(t.Join(10000), "cmd.exe never ended");
+            }
+            finally { Environment.SetEnvironmentVariable("PATH", path); }
+        }
+
+        [Fact]
+        public void RasStructuresHaveTheirNativeSizes()
+        {
+            Assert.Equal(2884, System.Runtime.InteropServices.Marshal.SizeOf(typeof(RASAPI.RASENTRY)));
+            Assert.Equal(160, System.Runtime.InteropServices.Marshal.SizeOf(typeof(RASAPI.RASCONNSTATUS)));
         }
 
         [Fact]

@@ -82,6 +82,11 @@ namespace QuadeZo.Tests
                 Assert.Equal("更新游戏列表...", list.ShowMess);
                 Assert.True(Ui.Pump(() => list.Item.Count == 2 && Ui.Text(main, "lab_Type") == "标准用户"));
                 Assert.Equal("", list.ShowMess);
+
+                Server.Stop();
+                Ui.Click(main, "but_Refresh");
+                Assert.True(Ui.Pump(() => list.ShowMess == ""), "game list read did not end");
+                Assert.Equal(2, list.Item.Count);
             });
         }
 

@@ -65,5 +65,36 @@ namespace QuadeZo.Tests
                 Assert.Equal("服务器连接失败！", Ui.Text(login, "lab_State"));
             });
         }
+
+        [Fact]
+        public void GameListThatFailsAfterTheLoginStillOpensTheMainWindow()
+        {
+            Ui.Run(() =>
+            {
+                Login login = OpenLogin();
+                Local.User.UserName = "vip";
+                Server.Stop();
+                Ui.Call(login, "SSetText", 4);
+                Assert.True(Ui.Pump(() => login.DialogResult == DialogResult.OK), "login did not close");
+                Assert.Null(Local.MyGameDs);
+            });
+        }
+
+        [Fact]
+        public void PasswordSetWhileItsBoxHasFocusIsKeptWhenTheFocusLeaves()
+        {
+            Ui.Run(() =>
+            {
+                Login login = OpenLogin();
+                Controls.TextBox.PassTextBox pass = Ui.Get<Controls.TextBox.PassTextBox>(login, "txt_Pass");
+                login.Activate();
+                pass.Focus();
+                Assert.True(Ui.Pump(() => pass.Focused), "no focus");
+                pass.TextV = "123456";
+                Ui.Get<TextBox>(login, "txt_UserName").Focus();
+                Assert.True(Ui.Pump(() => !pass.Focused), "focus stayed");
+                Assert.Equal("123456", pass.TextV);
+            });
+        }
     }
 }

@@ -1,4 +1,6 @@
 using System.Data;
+using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Windows.Forms;
 using QuadeZo.Controls.List;
@@ -45,6 +47,15 @@ namespace QuadeZo.Tests
                 Ui.Pump(() => false, 500);
                 Ui.Click(main, "but_Link");
             });
+        }
+
+        [Fact]
+        public void DecompressedAnswerHoldsItsBytesAndNoMore()
+        {
+            byte[] data = System.Text.Encoding.UTF8.GetBytes("魔兽世界");
+            MemoryStream ms = new MemoryStream();
+            using (GZipStream gz = new GZipStream(ms, CompressionMode.Compress)) gz.Write(data, 0, data.Length);
+            Assert.Equal(data, new Function.Compress().DeCompressToBytes(ms.ToArray()));
         }
 
         [Fact]

@@ -43,7 +43,9 @@ namespace QuadeZo.Controls.TextBox
             {
                 _TextV = value;
                 this.Text = "";
-                this.Text = this.Text.PadLeft(_TextV.Length, ' ');
+                // 有焦点时显示真实内容，失去焦点时 OnLostFocus 从这里取回
+                if (this.Focused) this.Text = _TextV;
+                else this.Text = this.Text.PadLeft(_TextV.Length, ' ');
             }
         }
     }
