@@ -338,7 +338,7 @@ namespace QuadeZo
             panel_Mid.Enabled = false;
             lab_State.Text = "正在验证更新....";
 
-            this.Text += "V1.1";
+            this.Text += Const.Version;
 
             if (En.DeText(Ini.IniReadValue("UserInfo", "2"), "Check") == "1") ckb_Login.Checked = true; else ckb_Login.Checked = false;
             if (En.DeText(Ini.IniReadValue("UserInfo", "1"), "Check") == "1") ckb_Pass.Checked = true; else ckb_Pass.Checked = false;

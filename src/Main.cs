@@ -69,7 +69,7 @@ namespace QuadeZo
         {          
             Log.WriteLog("登陆主窗体！");
             if (Local.Node == null) Log.WriteLog("未下载到节点列表，请手动选择节点！");           
-            this.Text += "V1.1";
+            this.Text += Const.Version;
             SsetTextCallBack = new SSetTextCallback(SSetText);
             lab_UserName.Text = Local.User.UserName;
             lab_Type.Text = Local.User.TypeName;

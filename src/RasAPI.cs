@@ -179,17 +179,17 @@ namespace QuadeZo
             /// Each ByValTStr size includes one char for the terminator.
             /// </summary>
             public Int32 dwSize;
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 256 + 1)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = RAS_MaxEntryName + 1)]
             public string szEntryName;
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 128 + 1)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = RAS95_MaxPhoneNumber + 1)]
             public string szPhoneNumber;
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 128 + 1)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = RAS95_MaxCallbackNumber + 1)]
             public string szCallbackNumber;
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 256 + 1)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = UNLEN + 1)]
             public string szUserName;
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 256 + 1)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = PWLEN + 1)]
             public string szPassword;
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 15 + 1)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = DNLEN + 1)]
             public string szDomain;
         }
 
@@ -197,11 +197,11 @@ namespace QuadeZo
         {
             public Int32 dwSize;
             public Int32 dwMask;
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 256 + 1)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = UNLEN + 1)]
             public string szUserName;
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 256 + 1)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = PWLEN + 1)]
             public string szPassword;
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 15 + 1)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = DNLEN + 1)]
             public string szDomain;
         }
 
@@ -639,8 +639,7 @@ namespace QuadeZo
             ra.dwHangUpExtraSampleSeconds = NOT_SUPPORTED;
             ra.dwRedialCount = 3;
             ra.dwRedialPause = 60;
-            // 5 equals RASET_Broadband.
-            ra.dwType = 5;//RASET_Broadband;
+            ra.dwType = RASET_Broadband;
             ra.szDeviceName = sDeviceName;
             ra.szDeviceType = sDeviceType;
             // For this entry type the server goes in the phone-number field.
@@ -699,8 +698,7 @@ namespace QuadeZo
             ra.dwHangUpExtraSampleSeconds = NOT_SUPPORTED;
             ra.dwRedialCount = 3;
             ra.dwRedialPause = 60;
-            // 2 equals RASET_Vpn.
-            ra.dwType = 2;// RASET_Vpn;							//Win2K 下的连接类型
+            ra.dwType = RASET_Vpn;							//Win2K 下的连接类型
             // VS_Default leaves the choice of tunnel protocol to the system.
             ra.dwVpnStrategy =VS_Default;
 
