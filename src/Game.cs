@@ -42,7 +42,7 @@ namespace QuadeZo
             if (Flag == 0)
             {//不带参数表示进入添加游戏模式
                 string S = Const.URL_Main + "/Member/login.aspx?e=" + En.EnText(Local.User.UserName + "|" + Local.User.Password) + "&url="
-                    + UrlEncode.UrlToEncode("../Dialog/AddGame.aspx?class=10010001&client=1"); ;
+                    + UrlEncode.UrlToEncode("../Dialog/AddGame.aspx?class=10010001&client=1");
                 WB_MyGame.Navigate(S);
             }
             else

@@ -116,8 +116,6 @@ namespace QuadeZo
         /// <param name="dwError"></param>
         private void RasDialFunc(uint unMsg, int rasconnstate, int dwError)
         {
-            int rasevent = rasconnstate;
-            int tt = dwError;
             string retstr = "";
             switch (rasconnstate)
             {
@@ -225,7 +223,7 @@ namespace QuadeZo
         }
         private bool GetRoute()
         {
-            QuadeZo.Function.Log.WriteLog("服务器连接成功，建立加速通道！");
+            Log.WriteLog("服务器连接成功，建立加速通道！");
             string Mess="加速通道连接成功！\n服务器：" + NodeItem.Name + "\n";
             int myday = int.Parse(Local.User.Day);
             switch (Local.User.Type)
@@ -292,7 +290,7 @@ namespace QuadeZo
                     }
                 }
                
-                QuadeZo.Function.Log.WriteLog("开始加速");
+                Log.WriteLog("开始加速");
                 but_Link.Text = "结束加速";
                 MenuCon_Link.Text = "结束加速";
                 gB_Model.Enabled = false;               
@@ -332,7 +330,7 @@ namespace QuadeZo
                 RASAPI.RasHangUp(CreateR.hRasConn);
                 RASAPI.RasDeleteEntry(null, ConnName);
                 lab_Mess.Text = "已结束！";
-                QuadeZo.Function.Log.WriteLog("结束加速");
+                Log.WriteLog("结束加速");
             }
         }       
 
@@ -528,7 +526,7 @@ namespace QuadeZo
 
         private void Main_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if((new Encrype()).DeText(Ini.IniReadValue("UserInfo", "7"), "Radio")=="1")
+            if(En.DeText(Ini.IniReadValue("UserInfo", "7"), "Radio")=="1")
             {
                 e.Cancel = false;
             }

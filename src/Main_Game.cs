@@ -99,8 +99,8 @@ namespace QuadeZo
                     {
                         GServerModel m = new GServerModel();
                         string[] p2 = p1.Split(':');
-                        m.IP = p2[0].ToString();
-                        m.Mask = p2[1].ToString();
+                        m.IP = p2[0];
+                        m.Mask = p2[1];
                         cId.ServerModel.Add(m);
                     }
                     cidItem.Add(cId);

@@ -44,7 +44,7 @@ namespace QuadeZo
             if (NodeItem == null) return;
             lab_Node.Text = NodeItem.Name;
             Log.WriteLog("自动选择加速节点为：" + lab_Node.Text);
-            if ((new Encrype()).DeText(Ini.IniReadValue("UserInfo", "6"), "Link") == "1")
+            if (En.DeText(Ini.IniReadValue("UserInfo", "6"), "Link") == "1")
             {
                 but_Link_Click(null, null);
             }

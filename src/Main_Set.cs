@@ -33,7 +33,7 @@ namespace QuadeZo
         {
             System.Diagnostics.Process proc = new System.Diagnostics.Process();
             proc.StartInfo.FileName = "IEXPLORE.EXE";
-            proc.StartInfo.Arguments = "http://www.service.example/Member/login.aspx?e=" + En.EnText(QuadeZo.Static.Local.User.UserName+"|"+QuadeZo.Static.Local.User.Password) + "&url=../Default.aspx";
+            proc.StartInfo.Arguments = "http://www.service.example/Member/login.aspx?e=" + En.EnText(Local.User.UserName+"|"+Local.User.Password) + "&url=../Default.aspx";
             proc.Start();
         }
         /// <summary>
@@ -45,7 +45,7 @@ namespace QuadeZo
         {
             System.Diagnostics.Process proc = new System.Diagnostics.Process();
             proc.StartInfo.FileName = "IEXPLORE.EXE";
-            proc.StartInfo.Arguments = "http://www.service.example/Member/login.aspx?e=" + En.EnText(QuadeZo.Static.Local.User.UserName + "|" + QuadeZo.Static.Local.User.Password) + "&url=Default.aspx";
+            proc.StartInfo.Arguments = "http://www.service.example/Member/login.aspx?e=" + En.EnText(Local.User.UserName + "|" + Local.User.Password) + "&url=Default.aspx";
             proc.Start();
         }
 
@@ -58,7 +58,7 @@ namespace QuadeZo
         {
             System.Diagnostics.Process proc = new System.Diagnostics.Process();
             proc.StartInfo.FileName = "IEXPLORE.EXE";
-            proc.StartInfo.Arguments = "http://www.service.example/Member/login.aspx?e=" + En.EnText(QuadeZo.Static.Local.User.UserName + "|" + QuadeZo.Static.Local.User.Password) + "&url=" + UrlEncode.UrlToEncode("Recharge/Default.aspx");
+            proc.StartInfo.Arguments = "http://www.service.example/Member/login.aspx?e=" + En.EnText(Local.User.UserName + "|" + Local.User.Password) + "&url=" + UrlEncode.UrlToEncode("Recharge/Default.aspx");
             proc.Start();
         }
 
@@ -71,7 +71,7 @@ namespace QuadeZo
         {
             System.Diagnostics.Process proc = new System.Diagnostics.Process();
             proc.StartInfo.FileName = "IEXPLORE.EXE";
-            proc.StartInfo.Arguments = "http://www.service.example/Member/login.aspx?e=" + En.EnText(QuadeZo.Static.Local.User.UserName + "|" + QuadeZo.Static.Local.User.Password) + "&url=" + UrlEncode.UrlToEncode("../Guestbook.aspx");
+            proc.StartInfo.Arguments = "http://www.service.example/Member/login.aspx?e=" + En.EnText(Local.User.UserName + "|" + Local.User.Password) + "&url=" + UrlEncode.UrlToEncode("../Guestbook.aspx");
             proc.Start();
         }
 
@@ -84,7 +84,7 @@ namespace QuadeZo
         {
             System.Diagnostics.Process proc = new System.Diagnostics.Process();
             proc.StartInfo.FileName = "IEXPLORE.EXE";
-            proc.StartInfo.Arguments = "http://www.service.example/Member/login.aspx?e=" + En.EnText(QuadeZo.Static.Local.User.UserName + "|" + QuadeZo.Static.Local.User.Password) + "&url=" + UrlEncode.UrlToEncode("../NewbieGuide.aspx");
+            proc.StartInfo.Arguments = "http://www.service.example/Member/login.aspx?e=" + En.EnText(Local.User.UserName + "|" + Local.User.Password) + "&url=" + UrlEncode.UrlToEncode("../NewbieGuide.aspx");
             proc.Start();
         }
 

@@ -39,12 +39,12 @@ namespace QuadeZo
             MyMySoap.PassWord = En.EnText("SOAP_PASSWORD");
             MServer.MySoapHeaderValue = MyMySoap;
             string md;
-            string r = ""; ;
+            string r = "";
             string[] rt;
             try
             {
                 md = MServer.GetLogin(En.EnText(Local.User.UserName), En.EnText(Local.User.Password));
-                string[] md1 = md.Split(Convert.ToChar('%'));
+                string[] md1 = md.Split('%');
                 Fun.NetSet(md1[1]);
                 r = En.DeText(md1[0]);
             }
@@ -56,7 +56,7 @@ namespace QuadeZo
             {
                 return 2;
             }
-            rt = r.Split(Convert.ToChar('%'));
+            rt = r.Split('%');
             Local.User.Day = rt[1];
             Local.User.Type = rt[2];
             Local.User.TypeName = rt[3];

@@ -517,7 +517,6 @@ namespace QuadeZo
         public int AddConnection(string strNewEntryName, string strNewPhoneNumber, string strNewUsername, string strNewPassword)
         {
             int retCode;
-            int dret;
             RASDIALPARAMS m_structDialParms = new RASDIALPARAMS();
             // Hard-coded ANSI layout size: 4 + 257 + 129 + 129 + 257 + 257 + 16 = 1049, padded to
             // a multiple of 4, gives 1052. It must change if any field size changes.
@@ -535,7 +534,7 @@ namespace QuadeZo
             if (retCode != 0)
             {
                 // 挂断
-                dret = RasHangUp(hRasConn);
+                RasHangUp(hRasConn);
             }
             return retCode;
         }
