@@ -372,7 +372,7 @@ namespace QuadeZo
 
             lab_State.Text = "正在验证用户...";
             Application.DoEvents();
-            UThread = new Thread(new ThreadStart(SThreadProcUnsafe));
+            UThread = new Thread(new ThreadStart(SThreadProcLogin));
             SLoginCallBack = new SUserLoginCallback(SSetText);
             UThread.IsBackground = true;
             UThread.Start();
@@ -540,7 +540,7 @@ namespace QuadeZo
             }
         }
 
-        private void SThreadProcUnsafe()
+        private void SThreadProcLogin()
         {
             this.Invoke(SLoginCallBack, new object[] { ULogin() });
         }

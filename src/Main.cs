@@ -575,7 +575,7 @@ namespace QuadeZo
 
         private void but_Refresh_Click(object sender, EventArgs e)
         {
-            UThread = new Thread(new ThreadStart(SThreadProcUnsafe));
+            UThread = new Thread(new ThreadStart(SThreadProcLogin));
             SLoginCallBack = new SUserLoginCallback(SetUser);
             UThread.IsBackground = true;
             UThread.Start();

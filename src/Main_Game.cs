@@ -35,11 +35,11 @@ namespace QuadeZo
         private DataSet GetUserGame()
         {
             Server MServer = new Server();
-            MySoapHeader MyMySoap = new MySoapHeader();           
+            MySoapHeader Header = new MySoapHeader();           
             MServer.Url = "http://client.service.example/Client/WebS/Server.asmx";
-            MyMySoap.UserName = En.EnText("SOAP_USER");
-            MyMySoap.PassWord = En.EnText("SOAP_PASSWORD");
-            MServer.MySoapHeaderValue = MyMySoap;
+            Header.UserName = En.EnText("SOAP_USER");
+            Header.PassWord = En.EnText("SOAP_PASSWORD");
+            MServer.MySoapHeaderValue = Header;
             try
             {
                 byte[] bt = MServer.GetUserGameByte(En.EnText(Local.User.UserName));
@@ -166,11 +166,11 @@ namespace QuadeZo
             if (MessageBoxShow.MessageYesNo("是否删除游戏：" + Game.Name))
             {
                 Server MServer = new Server();
-                MySoapHeader MyMySoap = new MySoapHeader();
+                MySoapHeader Header = new MySoapHeader();
                 MServer.Url = "http://client.service.example/Client/WebS/Server.asmx";
-                MyMySoap.UserName = En.EnText("SOAP_USER");
-                MyMySoap.PassWord = En.EnText("SOAP_PASSWORD");
-                MServer.MySoapHeaderValue = MyMySoap;
+                Header.UserName = En.EnText("SOAP_USER");
+                Header.PassWord = En.EnText("SOAP_PASSWORD");
+                MServer.MySoapHeaderValue = Header;
                 if (MServer.DeleteGame(En.EnText(Local.User.UserName), Game.ID))
                 {
                     MessageBoxShow.Message("删除成功！");

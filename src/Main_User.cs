@@ -33,11 +33,11 @@ namespace QuadeZo
         private int ULogin()
         {
             Server MServer = new Server();
-            MySoapHeader MyMySoap = new MySoapHeader();
+            MySoapHeader Header = new MySoapHeader();
             MServer.Url = "http://client.service.example/Client/WebS/Server.asmx";
-            MyMySoap.UserName = En.EnText("SOAP_USER");
-            MyMySoap.PassWord = En.EnText("SOAP_PASSWORD");
-            MServer.MySoapHeaderValue = MyMySoap;
+            Header.UserName = En.EnText("SOAP_USER");
+            Header.PassWord = En.EnText("SOAP_PASSWORD");
+            MServer.MySoapHeaderValue = Header;
             string md;
             string r = "";
             string[] rt;
@@ -72,7 +72,7 @@ namespace QuadeZo
         /// <summary>
         /// 多线程登陆
         /// </summary>
-        private void SThreadProcUnsafe()
+        private void SThreadProcLogin()
         {
             this.Invoke(SLoginCallBack, new object[] { ULogin() });
         }

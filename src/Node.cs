@@ -88,11 +88,11 @@ namespace QuadeZo
         {
 
             Server Ser = new Server();
-            MySoapHeader My = new MySoapHeader();
+            MySoapHeader Header = new MySoapHeader();
             Ser.Url = "http://nodes.example/Client/WebS/Server.asmx";
-            My.UserName =  En.EnText("SOAP_USER_PLACEHOLDER");
-            My.PassWord =  En.EnText("SOAP_PASSWORD_PLACEHOLDER");
-            Ser.MySoapHeaderValue = My;
+            Header.UserName =  En.EnText("SOAP_USER_PLACEHOLDER");
+            Header.PassWord =  En.EnText("SOAP_PASSWORD_PLACEHOLDER");
+            Ser.MySoapHeaderValue = Header;
             DataSet Values = new DataSet();
             try
             {
@@ -191,16 +191,16 @@ namespace QuadeZo
                             nstop = 0;
                             lbcount = 0;
                         }
-                        string a = P.NetPing(Row["IP"].ToString(), 32, 2000);
+                        string pingStatus = P.NetPing(Row["IP"].ToString(), 32, 2000);
                         #region 测速
-                        if (string.IsNullOrEmpty(a))
+                        if (string.IsNullOrEmpty(pingStatus))
                         {
                             lbcount++;
 
                         }
                         else
                         {
-                            if (a.Equals("没有发现主机"))
+                            if (pingStatus.Equals("没有发现主机"))
                             {
                                 this.Invoke(new MethodInvoker(delegate {
                                 Row["State"] = "1";
@@ -210,7 +210,7 @@ namespace QuadeZo
                             }
                             try
                             {
-                                nstop = nstop + Convert.ToInt32(a);
+                                nstop = nstop + Convert.ToInt32(pingStatus);
                             }
                             catch
                             {

@@ -6,7 +6,6 @@ namespace QuadeZo.Function
 {
     public class Images
     {
-        //------------------Images
         /// <summary>
         /// 将字节数组转换为图片
         /// </summary>

@@ -4,7 +4,6 @@ namespace QuadeZo.Function
 {
     public class MessageBoxShow
     {
-        //-----------------------MessageBoxShow
         public static void Message(string Msg)
         {
             Message(Msg, MessageBoxIcon.Information);
